@@ -148,13 +148,13 @@ public static class Engine
                 Call(i.target, i.method);
             }
         }
-        foreach (Rigidbody body in InPlay.Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null))
+        List<GameObject> all = InPlay;
+        foreach (Rigidbody body in all.Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null))
         {
             body.velocity += Physics.gravity * deltaTime;
             body.transform.position += body.velocity * deltaTime;
         }
         HashSet<object> touching = new();
-        List<GameObject> all = InPlay;
         foreach (GameObject a in all)
         {
             foreach (GameObject b in all.Skip(all.IndexOf(a) + 1).Where(b => Touch(a, b) && touching.Add((a, b)) && !contacts.Contains((a, b))))
