@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Move : MonoBehaviour
 {
-    bool m_Yplus = true;
+    bool m_xPlus = true;
 
     public Move()
     {
@@ -11,14 +11,13 @@ public class Move : MonoBehaviour
     void Update()
     {
 
-        if (m_Yplus)
+        if (m_xPlus)
         {
             // Same back-and-forth motion as EmptyClass2 between x of -22 and 22.
             transform.position += new Vector3(10 * Time.deltaTime, 0, 0);
             if (transform.position.x >= 22)
             {
-                // The flag governs x motion despite its name.
-                m_Yplus = false;
+                m_xPlus = false;
             }
         }
         else
@@ -26,7 +25,7 @@ public class Move : MonoBehaviour
             transform.position -= new Vector3(10 * Time.deltaTime, 0, 0);
             if (transform.position.x <= -22)
             {
-                m_Yplus = true;
+                m_xPlus = true;
             }
         }
 
