@@ -31,7 +31,7 @@ public class Shooting : MonoBehaviour
                 //UILabel更新
                 ShellLabel.text = "のこり: " + shotCount;
                 //実体化
-                GameObject clone = Instantiate(bullet) as GameObject;
+                GameObject clone = Instantiate(bullet);
 
                 Vector3 force;
                 force = this.gameObject.transform.forward * speed;

@@ -18,7 +18,7 @@ public struct Vector3
 
 public class Object
 {
-    public static Object Instantiate(GameObject original)
+    public static GameObject Instantiate(GameObject original)
     {
         GameObject copy = new GameObject(original.name) { tag = original.tag };
         copy.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();
